@@ -5,6 +5,9 @@ using UnityEngine;
 [Serializable]
 public partial class Vehicle_Move : MonoBehaviour
 {
+	public GameObject player;
+	public float speed;
+
 	public Vehicle_Move()
 	{
 		speed = 4f;
