@@ -175,44 +175,44 @@ public class Shop : MonoBehaviour {
 	}
 
 	public void Buy() {
-		// Money must exceed the price, so exactly 40000 coins leaves player 1 locked.
-		if (Controller.player == 1 && Controller.money > player_01_price) {
+		// Coins equal to the price are enough to buy the car.
+		if (Controller.player == 1 && Controller.money >= player_01_price) {
 			Controller.money -= player_01_price;
 			Controller.player_01 = 1;
 		}
-		if (Controller.player == 2 && Controller.money > player_02_price) {
+		if (Controller.player == 2 && Controller.money >= player_02_price) {
 			Controller.money -= player_02_price;
 			Controller.player_02 = 1;
 		}
-		if (Controller.player == 3 && Controller.money > player_03_price) {
+		if (Controller.player == 3 && Controller.money >= player_03_price) {
 			Controller.money -= player_03_price;
 			Controller.player_03 = 1;
 		}
-		if (Controller.player == 4 && Controller.money > player_04_price) {
+		if (Controller.player == 4 && Controller.money >= player_04_price) {
 			Controller.money -= player_04_price;
 			Controller.player_04 = 1;
 		}
-		if (Controller.player == 5 && Controller.money > player_05_price) {
+		if (Controller.player == 5 && Controller.money >= player_05_price) {
 			Controller.money -= player_05_price;
 			Controller.player_05 = 1;
 		}
-		if (Controller.player == 6 && Controller.money > player_06_price) {
+		if (Controller.player == 6 && Controller.money >= player_06_price) {
 			Controller.money -= player_06_price;
 			Controller.player_06 = 1;
 		}
-		if (Controller.player == 7 && Controller.money > player_07_price) {
+		if (Controller.player == 7 && Controller.money >= player_07_price) {
 			Controller.money -= player_07_price;
 			Controller.player_07 = 1;
 		}
-		if (Controller.player == 8 && Controller.money > player_08_price) {
+		if (Controller.player == 8 && Controller.money >= player_08_price) {
 			Controller.money -= player_08_price;
 			Controller.player_08 = 1;
 		}
-		if (Controller.player == 9 && Controller.money > player_09_price) {
+		if (Controller.player == 9 && Controller.money >= player_09_price) {
 			Controller.money -= player_09_price;
 			Controller.player_09 = 1;
 		}
-		if (Controller.player == 10 && Controller.money > player_10_price) {
+		if (Controller.player == 10 && Controller.money >= player_10_price) {
 			Controller.money -= player_10_price;
 			Controller.player_10 = 1;
 		}
