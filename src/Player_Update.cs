@@ -26,17 +26,17 @@ public class Player_Update : MonoBehaviour {
         player_old = GameObject.Find("Player");
 
         if (Controller.player == 1)
-            player_new = Instantiate(player_01) as GameObject;
+            player_new = Instantiate(player_01);
         if (Controller.player == 2)
-            player_new = Instantiate(player_02) as GameObject;
+            player_new = Instantiate(player_02);
         if (Controller.player == 3)
-            player_new = Instantiate(player_03) as GameObject;
+            player_new = Instantiate(player_03);
         if (Controller.player == 4)
-            player_new = Instantiate(player_04) as GameObject;
+            player_new = Instantiate(player_04);
         if (Controller.player == 5)
-            player_new = Instantiate(player_05) as GameObject;
+            player_new = Instantiate(player_05);
         if (Controller.player == 6)
-            player_new = Instantiate(player_06) as GameObject;
+            player_new = Instantiate(player_06);
 
         player_new.transform.position = player_old.transform.position;
         player_new.transform.rotation = player_old.transform.rotation;

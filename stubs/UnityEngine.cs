@@ -20,16 +20,16 @@ namespace UnityEngine
 			Engine.scene.Remove(obj as GameObject);
 		}
 
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject source = (GameObject)original;
+			GameObject source = original as GameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			copy.tag = source.tag;
 			copy.transform.position = source.transform.position;
 			copy.transform.rotation = source.transform.rotation;
 			foreach (Component component in source.components)
 				copy.Add((Component)component.MemberwiseClone());
-			return copy;
+			return copy as T;
 		}
 
 		public static void DontDestroyOnLoad(Object target)
