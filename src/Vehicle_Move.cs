@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
-public partial class Vehicle_Move : MonoBehaviour
+public class Vehicle_Move : MonoBehaviour
 {
 	public GameObject player;
 	public float speed;
