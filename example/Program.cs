@@ -1,4 +1,4 @@
-// The start: does Unity's part for the game's scripts and no more. It builds in code the shop scene (build
+// Example: does Unity's part for the game's scripts and no more. It builds in code the shop scene (build
 // index 3), with blank textures and plain objects in place of the art and the car prefabs, steps the frame
 // loop and applies the presses. Arguments: the player's coins, then presses: right, left, buy, play, back,
 // rate, close, drag.

@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job through the game's scripts on the stand-in engine, in small scenes built the way a scene joins them.
+// Each feature through the game's scripts on the stand-in engine, in small scenes built the way a scene joins them.
 public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
